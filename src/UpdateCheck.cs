@@ -24,6 +24,7 @@ namespace StripPhoric
 				|| DateTime.Parse(ret).Subtract(DateTime.Parse(timeString)).TotalDays >= 7.0)
 			{
 				m_force = force;
+				m_error = null;
 				m_parent = parent;
 				m_curVersion = curVersion;
 				m_urlVersion = urlVersion;
@@ -54,6 +55,7 @@ namespace StripPhoric
 				HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
 				
 				string buff = new StreamReader(resp.GetResponseStream()).ReadLine();
+				resp.Close();
 				
 				if (!buff.StartsWith("Version: "))
 					throw new Exception("Invalid data");
