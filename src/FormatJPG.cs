@@ -61,113 +61,118 @@ namespace StripPhoric
 			bool readError = false;
 			bool scanStarted = false;
 			
-			if (inDS.ReadUInt16() == 0xffd8) //SOI
+			try
 			{
-				outDS.WriteUInt16(0xffd8);
-				
-				byte[] buffer;
-				
-				ushort sectionLength;
-				bool skipByteFF = false;
-				byte byteLast = 0, byteCur, markerCode;
-				
-				while (!writeAllDone)
+				if (inDS.ReadUInt16() == 0xffd8) //SOI
 				{
-					// Read and write one byte
-					if (inBS.Position >= inBS.Length)
+					outDS.WriteUInt16(0xffd8);
+				
+					byte[] buffer;
+				
+					ushort sectionLength;
+					bool skipByteFF = false;
+					byte byteLast = 0, byteCur, markerCode;
+				
+					while (!writeAllDone)
 					{
-						readError = true;
-						break;
-					}
-					
-					if (skipByteFF)
-						byteCur = byteLast;
-					else
-						byteCur = inDS.ReadUInt8();
-					skipByteFF = false;
-
-					if (byteCur == 0xff)
-					{
-						markerCode = inDS.ReadUInt8(); //Read Non-Parameter-Type Marker
-						
-						switch (markerCode)
+						// Read and write one byte
+						if (inBS.Position >= inBS.Length)
 						{
-							case M_SOF0: case M_SOF1: case M_SOF2: case M_SOF9: case M_SOF10:
+							readError = true;
+							break;
+						}
+					
+						if (skipByteFF)
+							byteCur = byteLast;
+						else
+							byteCur = inDS.ReadUInt8();
+						skipByteFF = false;
+
+						if (byteCur == 0xff)
+						{
+							markerCode = inDS.ReadUInt8(); //Read Non-Parameter-Type Marker
+						
+							switch (markerCode)
+							{
+								case M_SOF0: case M_SOF1: case M_SOF2: case M_SOF9: case M_SOF10:
 							
-							case M_DHT: case M_DAC: case M_DQT: case M_DNL: case M_DRI:
-							case M_APP0: case M_APP1: case M_APP2: case M_APP3: case M_APP4:
-							case M_APP5: case M_APP6: case M_APP7: case M_APP8: case M_APP9:
-							case M_APP10: case M_APP11: case M_APP12: case M_APP13:
-							case M_APP14: case M_APP15: case M_COM:
-								//Read Marker Length
-								sectionLength = inDS.ReadUInt16();
+								case M_DHT: case M_DAC: case M_DQT: case M_DNL: case M_DRI:
+								case M_APP0: case M_APP1: case M_APP2: case M_APP3: case M_APP4:
+								case M_APP5: case M_APP6: case M_APP7: case M_APP8: case M_APP9:
+								case M_APP10: case M_APP11: case M_APP12: case M_APP13:
+								case M_APP14: case M_APP15: case M_COM:
+									//Read Marker Length
+									sectionLength = inDS.ReadUInt16();
 								
-								//Read Marker Data
-								buffer = new byte[sectionLength];
-								inDS.ReadBytes(buffer, 0, sectionLength - 2);
+									//Read Marker Data
+									buffer = new byte[sectionLength];
+									inDS.ReadBytes(buffer, 0, sectionLength - 2);
 								
-								if (!KeepTag(markerCode, keepBasics))
-									continue;
+									if (!KeepTag(markerCode, keepBasics))
+										continue;
 								
-								//Write Marker
-								outDS.WriteUInt16((ushort)(0xff00 | markerCode));
-								outDS.WriteUInt16(sectionLength);
-								outDS.WriteBytes(buffer, 0, sectionLength - 2);
+									//Write Marker
+									outDS.WriteUInt16((ushort)(0xff00 | markerCode));
+									outDS.WriteUInt16(sectionLength);
+									outDS.WriteBytes(buffer, 0, sectionLength - 2);
 									
-								continue;
+									continue;
 							
-							case M_TEM:
-							case M_RST0: case M_RST1: case M_RST2: case M_RST3: case M_RST4: case M_RST5: case M_RST6: case M_RST7:
-								//Write Marker
-								outDS.WriteUInt16((ushort)(0xff00 | markerCode));
+								case M_TEM:
+								case M_RST0: case M_RST1: case M_RST2: case M_RST3: case M_RST4: case M_RST5: case M_RST6: case M_RST7:
+									//Write Marker
+									outDS.WriteUInt16((ushort)(0xff00 | markerCode));
 								
-								continue;
+									continue;
 
-							case M_SOS:
-								//Write Marker
-								outDS.WriteUInt16((ushort)(0xff00 | markerCode));
+								case M_SOS:
+									//Write Marker
+									outDS.WriteUInt16((ushort)(0xff00 | markerCode));
 								
-								scanStarted = true;
+									scanStarted = true;
 								
-								continue;
+									continue;
 							
-							case M_EOI:
-								outDS.WriteUInt16(0xffd9);
-								writeAllDone = true;
-								continue;
+								case M_EOI:
+									outDS.WriteUInt16(0xffd9);
+									writeAllDone = true;
+									continue;
 
-							case 0x00: //Stuffed 0xff
-								outDS.WriteUInt16(0xff00);
+								case 0x00: //Stuffed 0xff
+									outDS.WriteUInt16(0xff00);
 
-								while ((byteLast = inDS.ReadUInt8()) != 0xff)
-								{
-									outDS.WriteUInt8(byteLast);
-									if (inBS.Position >= inBS.Length)
-										break;
-								}
-								skipByteFF = true;
-								continue;
+									while ((byteLast = inDS.ReadUInt8()) != 0xff)
+									{
+										outDS.WriteUInt8(byteLast);
+										if (inBS.Position >= inBS.Length)
+											break;
+									}
+									skipByteFF = true;
+									continue;
 
-							default:
-								//Something else...ignore.
-								continue;
+								default:
+									//Something else...ignore.
+									continue;
+							}
+						}
+					
+						//Entropy-coded Image Data
+						if (scanStarted)
+							outDS.WriteUInt8(byteCur);
+						else
+						{
+							readError = true;
+							break;
 						}
 					}
-					
-					//Entropy-coded Image Data
-					if (scanStarted)
-						outDS.WriteUInt8(byteCur);
-					else
-					{
-						readError = true;
-						break;
-					}
 				}
+				else
+					readError = true;
 			}
-			else
-				readError = true;
-			
-			inFS.Close();
+			finally
+			{
+				inFS.Close();
+			}
 			
 			byte[] outData = outMS.ToArray();
 			

@@ -19,60 +19,65 @@ namespace StripPhoric
 			MemoryStream ms = new MemoryStream((int) fi.Length);
 			DataStream output = new DataStream(ms, DataStream.Endian.BIG);
 
-			byte[] data = new byte[HEADER.Length];
-			@in.ReadBytes(data, 0, data.Length);
-			for (int i = 0; i < HEADER.Length; i++)
+			try
 			{
-				if (data[i] != HEADER[i])
+				byte[] data = new byte[HEADER.Length];
+				@in.ReadBytes(data, 0, data.Length);
+				for (int i = 0; i < HEADER.Length; i++)
 				{
-					throw new Exception("Not a PNG file");
+					if (data[i] != HEADER[i])
+					{
+						throw new Exception("Not a PNG file");
+					}
 				}
+
+				output.WriteBytes(HEADER, 0, HEADER.Length);
+
+				PNGChunk ihdr = new PNGChunk(@in);
+				if (ihdr.ID != PNGChunk.IHDR)
+				{
+					throw new Exception("Invalid PNG file");
+				}
+				ihdr.write(output);
+
+				// Chunks are copied until IEND is read; IEND itself is never copied here, so exactly
+				// one IEND ends the output. A file with no IEND throws when reading runs past the end.
+				PNGChunk cur = null;
+				do
+				{
+					cur = new PNGChunk(@in);
+
+					bool write = false;
+					switch (cur.ID)
+					{
+						// These are kept only when keepBasics is set; any chunk type not listed is
+						// dropped.
+						case CHRM:
+						case GAMA:
+						case PHYS:
+							write |= keepBasics;
+							break;
+						case PNGChunk.IDAT:
+						case PNGChunk.PLTE:
+						case PNGChunk.tRNS:
+							write = true;
+							break;
+					}
+
+					if (write)
+					{
+						cur.write(output);
+					}
+				} while (cur.ID != PNGChunk.IEND);
+
+				//include empty IEND block
+				PNGChunk iend = new PNGChunk(PNGChunk.IEND, null);
+				iend.write(output);
 			}
-
-			output.WriteBytes(HEADER, 0, HEADER.Length);
-
-			PNGChunk ihdr = new PNGChunk(@in);
-			if (ihdr.ID != PNGChunk.IHDR)
+			finally
 			{
-				throw new Exception("Invalid PNG file");
+				fs.Close();
 			}
-			ihdr.write(output);
-
-			// Chunks are copied until IEND is read; IEND itself is never copied here, so exactly
-			// one IEND ends the output. A file with no IEND throws when reading runs past the end.
-			PNGChunk cur = null;
-			do
-			{
-				cur = new PNGChunk(@in);
-
-				bool write = false;
-				switch (cur.ID)
-				{
-					// These are kept only when keepBasics is set; any chunk type not listed is
-					// dropped.
-					case CHRM:
-					case GAMA:
-					case PHYS:
-						write |= keepBasics;
-						break;
-					case PNGChunk.IDAT:
-					case PNGChunk.PLTE:
-					case PNGChunk.tRNS:
-						write = true;
-						break;
-				}
-
-				if (write)
-				{
-					cur.write(output);
-				}
-			} while (cur.ID != PNGChunk.IEND);
-
-			//include empty IEND block
-			PNGChunk iend = new PNGChunk(PNGChunk.IEND, null);
-			iend.write(output);
-
-			fs.Close();
 			byte[] outData = ms.ToArray();
 			// The file is replaced only when stripping saved bytes, e.g. 5000 in and 4200 out
 			// records 800.
