@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -106,7 +107,9 @@ namespace StripPhoric.Tests
 				{
 					HttpListenerContext context = server.GetContext();
 					Interlocked.Increment(ref requests);
-					byte[] body = System.Text.Encoding.ASCII.GetBytes("Version: " + MainForm.VERSION + "\n");
+					string path = context.Request.Url.AbsolutePath;
+					string version = path.EndsWith("new") ? "Version: 9.0" : path.EndsWith("bad") ? "Nothing" : "Version: " + MainForm.VERSION;
+					byte[] body = System.Text.Encoding.ASCII.GetBytes(version + "\n");
 					context.Response.OutputStream.Write(body, 0, body.Length);
 					context.Response.Close();
 				}
@@ -129,6 +132,25 @@ namespace StripPhoric.Tests
 						Thread.Sleep(100);
 					Assert.Equal(expected, requests);
 				}
+
+				// On demand a check always answers, and an error is not repeated by the next check.
+				List<string> shown = new List<string>();
+				using (Form parent = new Form())
+				using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+				{
+					timer.Tick += delegate
+					{
+						foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != parent).ToList())
+						{
+							shown.Add(string.Join(" ", box.Controls.OfType<Button>().Select(b => b.Text)));
+							box.Close();
+						}
+					};
+					timer.Start();
+					foreach (string path in new[] { "bad", "new" })
+						UpdateCheck.Execute(parent, true, "", MainForm.VERSION, url + path, url);
+				}
+				Assert.Equal(new[] { "OK", "Yes No" }, shown);
 			}
 			finally
 			{
