@@ -7,10 +7,6 @@ namespace StripPhoric
 	{
 		public static byte[] HEADER = { 137, 80, 78, 71, 13, 10, 26, 10 };
 
-		private const uint CHRM = 0x6348524D;
-		private const uint GAMA = 0x67414D41;
-		private const uint PHYS = 0x70485973;
-
 		public static void strip(FileInfo fi, bool keepBasics)
 		{
 			FileStream fs = fi.Open(FileMode.Open, FileAccess.Read, FileShare.Read);
@@ -52,9 +48,9 @@ namespace StripPhoric
 					{
 						// These are kept only when keepBasics is set; any chunk type not listed is
 						// dropped.
-						case CHRM:
-						case GAMA:
-						case PHYS:
+						case PNGChunk.cHRM:
+						case PNGChunk.gAMA:
+						case PNGChunk.pHYs:
 							write |= keepBasics;
 							break;
 						case PNGChunk.IDAT:
